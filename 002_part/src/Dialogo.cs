@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class Dialogo : MonoBehaviour {
+/*Este codigo muestra los dialogos cuando entra el personaje
+ * y permite pasarlos con la tecla Enter
+ */
+public GameObject dialogo01;
+public GameObject dialogo02;
+public bool dialogo01skip;
+public float esperalectura;
+
+	 void OnTriggerEnter(Collider col)
+    {
+        if (col.tag == "Player")
+        {
+		
+		dialogo01.SetActive(true);
+			
+        }
+		}
+	void Update()
+	{
+		bool setactivado;
+		setactivado = true;
+		
+		// GetKey accepts a held Enter, while the second dialogue needs a fresh press.
+		if(dialogo01.activeSelf == setactivado && Input.GetKey(KeyCode.Return))
+		{
+			dialogo01.SetActive(false);
+			dialogo01skip = true;
+		}
+		// dialogo02 is activated again every frame while dialogo01skip stays true.
+		if(dialogo01skip == setactivado)
+			{
+				dialogo02.SetActive(true);
+			}
+			if(dialogo02.activeSelf == setactivado && Input.GetKeyDown(KeyCode.Return))
+			{
+				esperalectura += Time.deltaTime;
+				if(esperalectura > 0.15f)
+				{
+					// Clearing the flag first keeps dialogo02 from being shown again on the next
+					// frame.
+					dialogo01skip = false;
+					dialogo02.SetActive(false);
+			}
+			}
+			
+	}
+}

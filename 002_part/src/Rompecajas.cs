@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Breaks a crate when punched, then shows its points after 1.5 seconds.
+/// </summary>
+public class Rompecajas : MonoBehaviour {
+public Component[] caja;
+public bool destruida = false;
+public GameObject puntos;
+public float tiempo;
+
+// Use this for initialization
+	
+    public void Start()
+    {
+        caja = gameObject.GetComponentsInChildren<Rigidbody>();
+    }
+	
+    public void OnTriggerEnter (Collider col)
+    {
+        if(col.tag == "Ataque")
+        {
+            foreach(Rigidbody ua in caja)
+            {
+            ua.isKinematic = false;
+            }
+            destruida = true;
+        }
+    }
+
+    public void Update()
+    {
+        bool contador = true;
+        if(destruida == contador)
+        {
+            // The delay lets the pieces fall before the crate and its pieces are destroyed.
+            tiempo = tiempo + Time.deltaTime;
+            if(tiempo >= 1.5f)
+            {
+            puntos.SetActive(true);
+            Destroy(gameObject);
+            }
+        }
+    }
+}

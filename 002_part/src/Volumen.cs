@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Links the global audio volume to a UI slider and keeps this object across scene loads.
+/// </summary>
+public class Volumen : MonoBehaviour {
+	// Update is called once per frame
+	public void Update () {
+		// Sets the volume every frame, in the 0..1 range AudioListener expects.
+		AudioListener.volume=mySlider.value;
+	}
+
+    public void Awake()
+    {
+        DontDestroyOnLoad(gameObject);
+    }
+			
+	void Start () {
+
+		//get the slider component
+        mySlider = (UnityEngine.UI.Slider)GameObject.Find("Slider").GetComponent(typeof(UnityEngine.UI.Slider));
+	}
+
+    public UnityEngine.UI.Slider mySlider;
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class g : MonoBehaviour {
+
+public GameObject jugador;
+public Health Health;
+	
+    public void OnTriggerEnter (Collider col)
+    {
+        if (col.tag == "Player")
+        {
+        // The negative damage heals one point, then the pickup destroys itself.
+        Health.GanaVida(-1);
+        Destroy(gameObject);
+        }
+    }
+}

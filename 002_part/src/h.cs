@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Raises the linked platform when a dart hits this trigger.
+/// </summary>
+public class h : MonoBehaviour {
+    public GameObject plataforma00;
+    private Animator animator;
+	// Use this for initialization
+	
+    public void Start()
+    {
+        animator = (Animator)plataforma00.GetComponent("Animator");
+    }
+	
+    public void OnTriggerEnter(Collider col)
+    {
+        if (col.tag == "Dardos")
+        {
+            animator.SetBool("Subir", true);
+        }
+    }
+}
