@@ -48,7 +48,8 @@ public class ItemsGUI : NetworkBehaviour {
 				impulsorGUI.enabled = false;
 				contadoriman = 0;
 			}
-		}else if(Duplicador_activado){
+		}
+		if(Duplicador_activado){
 			contadorduplica = contadorduplica + Time.deltaTime; 
 			if(contadorduplica >= 20){
 				Duplicador_activado =false;
@@ -56,7 +57,7 @@ public class ItemsGUI : NetworkBehaviour {
 				contadorduplica = 0;
 			}
 		}
-		// The shield timer runs on its own, whatever the other two power-ups are doing.
+		// Each icon's timer runs on its own, whatever the other power-ups are doing.
 		if(Escudo_activado){
 			contadordefensa = contadordefensa + Time.deltaTime; 
 			if(contadordefensa >= 20){

@@ -11,7 +11,7 @@ public class Alcance_disparo: MonoBehaviour {
 		// Any collision removes the projectile, which limits how far it travels.
 		Destroy(this.gameObject);
 	}
-	void Main () {
+	void Start () {
 		Destroy(this.gameObject,4);
 	}
 	

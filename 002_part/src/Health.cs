@@ -35,9 +35,6 @@ public float contadorinvulnerable;
         {
             health = health - damage;
             invulnerable = true;
-        }
-        else
-        {
             Invoke("quitarinvulnerabilidad", 5);
         }
     }

@@ -133,40 +133,34 @@ public class Player : MonoBehaviour
 
 			}
 		}
-		// With no clear winner, for example 10, 10 and 20, no branch writes, so the old message
-		// stays.
+		// Every outcome writes its message: all equal, two tied above the third, or a sole winner.
 		if(puntosjugador1 == puntosjugador2 && puntosjugador1 == puntosjugador3)
 		mensaje.text = "Los jugadores han empatado.";
 
-		else if (puntosjugador1 == puntosjugador2)
+		else if (puntosjugador1 == puntosjugador2 && puntosjugador1 > puntosjugador3)
 		{
-			if (puntosjugador1 > puntosjugador3)
 			mensaje.text = "Los jugadores 1 y 2 han ganado.";
 		}
 
-		else if (puntosjugador2 == puntosjugador3)
+		else if (puntosjugador2 == puntosjugador3 && puntosjugador2 > puntosjugador1)
 		{
-			if (puntosjugador2 > puntosjugador1)
 			mensaje.text = "Los jugadores 2 y 3 han ganado.";
 		}
 
-		else if (puntosjugador1 == puntosjugador3)
+		else if (puntosjugador1 == puntosjugador3 && puntosjugador1 > puntosjugador2)
 		{
-			if(puntosjugador1 > puntosjugador2) 
 			mensaje.text = "Los jugadores 1 y 3 han ganado.";
 		}
 
-		else if(puntosjugador1 > puntosjugador2)
+		else if(puntosjugador1 > puntosjugador2 && puntosjugador1 > puntosjugador3)
 		{
-			if(puntosjugador1 > puntosjugador3)
 			mensaje.text = "El jugador 1 ha ganado.";
 		}
-		else if (puntosjugador2 > puntosjugador1)
+		else if (puntosjugador2 > puntosjugador1 && puntosjugador2 > puntosjugador3)
 		{
-			if (puntosjugador2 > puntosjugador3)
 			mensaje.text = "El jugador 2 ha ganado.";
 		}
-		else if(puntosjugador3 > puntosjugador1 && puntosjugador3 > puntosjugador1)
+		else if(puntosjugador3 > puntosjugador1 && puntosjugador3 > puntosjugador2)
 		mensaje.text = "El jugador 3 ha ganado.";
 	}
 
