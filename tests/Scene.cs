@@ -80,3 +80,45 @@ public abstract partial class Scene
 
 	protected static bool Playing(string sound) { return GameObject.Find(sound).GetComponent<AudioSource>().isPlaying; }
 }
+
+// The single-player level's hero, with its Health, as the scene holds them.
+public abstract class HeroScene : Scene
+{
+	protected readonly PlayerController hero;
+	protected readonly Health health;
+
+	protected HeroScene()
+	{
+		GameObject h = Go("Pandoo", "Player");
+		h.AddComponent<CharacterController>();
+		h.AddComponent<Animator>();
+		hero = h.AddComponent<PlayerController>();
+		(hero.audioandar, hero.audiosaltar, hero.jugador) = (Add<AudioSource>("Andar"), Add<AudioSource>("Saltar"), h);
+		hero.punos = Go("punos", "Ataque", h);
+		hero.punos.SetActive(false);
+		hero.camaraprincipal = Add<Camera>("Camara", "MainCamera").gameObject;
+		hero.camaradisparo = Add<Camera>("Camara_disparo", "MainCamera").gameObject;
+		hero.camaradisparo.SetActive(false);
+		health = Add<Health>("Vida");
+		health.healthTexture = Add<GUITexture>("Textura_vida");
+		(health.healthllena, health.healthcasillena, health.healthcasivacia, health.healthvacia) = (new Texture2D(), new Texture2D(), new Texture2D(), new Texture2D());
+		(health.protagonista, health.PlayerController, health.checkpoint) = (h, hero, Go("Inicio"));
+		health.checkpoint.transform.position = new Vector3(0, 0, -5);
+		Run(2 / 60f);
+	}
+
+	protected static void Tap(string button)
+	{
+		Input.Press(button);
+		Host.Frame(1 / 60f);
+		Input.Release(button);
+		Host.Frame(1 / 60f);
+	}
+
+	protected Muerte_caida Fall()
+	{
+		Muerte_caida m = Add<Muerte_caida>("Caida");
+		(m.Health, m.checkpoint, m.jugador) = (health, health.checkpoint, hero.gameObject);
+		return m;
+	}
+}
