@@ -26,8 +26,3 @@ public class HealthTest : HeroScene
 		Assert.Equal(-5, hero.transform.position.z);
 	}
 }
-
-public static class Also_
-{
-	public static T Also<T>(this T t, System.Action<T> set) { set(t); return t; }
-}

@@ -43,11 +43,7 @@ public class MatchTest : Scene
 	{
 		Player p = Match();
 		Animator anim = p.GetComponent<Animator>();
-		Input.SetAxis("Horizontal", 1);
-		Run(0.5f);
-		Input.SetAxis("Horizontal", 0);
-		Input.SetAxis("Vertical", 1);
-		Run(1);
+		TurnAndWalk(0.5f);
 		Assert.Equal(3, p.transform.position.x, 2);
 		Assert.True(anim.GetBool("IsWalking"));
 		Input.SetAxis("Vertical", 0);
@@ -68,10 +64,7 @@ public class MatchTest : Scene
 		Assert.Equal(0, p.camaraprincipal.transform.forward.x, 4);
 		p.Contador_juego.contador = 600;
 		Host.Frame(1 / 60f);
-		Input.SetAxis("Vertical", 1);
-		Vector3 before = p.transform.position;
-		Run(1);
-		Assert.Equal(before.x, p.transform.position.x);
+		AssertStandsStill(p.transform);
 	}
 
 	[Fact]

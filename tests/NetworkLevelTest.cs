@@ -62,11 +62,7 @@ public class NetworkLevelTest : NetworkScene
 		GameObject p = Level(75)[0];
 		PlayerControllerMulti c = p.GetComponent<PlayerControllerMulti>();
 		Animator anim = p.GetComponent<Animator>();
-		Input.SetAxis("Horizontal", 1);
-		Run(9 / 60f);
-		Input.SetAxis("Horizontal", 0);
-		Input.SetAxis("Vertical", 1);
-		Run(1);
+		TurnAndWalk(9 / 60f);
 		Assert.Equal(5 * 0.7071f, p.transform.position.x, 2);
 		Assert.Equal(5 * 0.7071f, p.transform.position.z, 2);
 		Assert.True(anim.GetBool("IsWalking"));
@@ -87,10 +83,7 @@ public class NetworkLevelTest : NetworkScene
 		Run(0.5f);
 		Assert.False(anim.GetBool("Isatacking"));
 		c.sufretrampa = true;
-		Input.SetAxis("Vertical", 1);
-		Vector3 before = p.transform.position;
-		Run(1);
-		Assert.Equal(before.z, p.transform.position.z);
+		AssertStandsStill(p.transform);
 	}
 
 	[Fact]

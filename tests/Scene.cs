@@ -78,6 +78,24 @@ public abstract partial class Scene
 		return Add<BoxCollider>("Puno", "Ataque", a.gameObject);
 	}
 
+	// Turns with the horizontal axis for the given time, then walks forward for a second.
+	protected static void TurnAndWalk(float turnSeconds)
+	{
+		Input.SetAxis("Horizontal", 1);
+		Run(turnSeconds);
+		Input.SetAxis("Horizontal", 0);
+		Input.SetAxis("Vertical", 1);
+		Run(1);
+	}
+
+	protected static void AssertStandsStill(Transform t)
+	{
+		Input.SetAxis("Vertical", 1);
+		Vector3 before = t.position;
+		Run(1);
+		Assert.Equal((before.x, before.z), (t.position.x, t.position.z));
+	}
+
 	protected static bool Playing(string sound) { return GameObject.Find(sound).GetComponent<AudioSource>().isPlaying; }
 }
 
@@ -121,4 +139,10 @@ public abstract class HeroScene : Scene
 		(m.Health, m.checkpoint, m.jugador) = (health, health.checkpoint, hero.gameObject);
 		return m;
 	}
+}
+
+public static class Also_
+{
+	// Sets fields on a new object in line, as the inspector would.
+	public static T Also<T>(this T t, System.Action<T> set) { set(t); return t; }
 }

@@ -7,11 +7,7 @@ public class SingleLevelTest : HeroScene
 	public void TheHeroWalksTurnsJumpsPunchesAndSwapsCameras()
 	{
 		Animator anim = hero.GetComponent<Animator>();
-		Input.SetAxis("Horizontal", 1);
-		Run(0.5f);
-		Input.SetAxis("Horizontal", 0);
-		Input.SetAxis("Vertical", 1);
-		Run(1);
+		TurnAndWalk(0.5f);
 		Assert.Equal(new[] { 3f, 0f }, new[] { hero.transform.position.x, hero.transform.position.z }, new Near());
 		Assert.True(anim.GetBool("IsWalking"));
 		Input.SetAxis("Vertical", 0);
@@ -34,9 +30,7 @@ public class SingleLevelTest : HeroScene
 		Tap("360_LeftThumbstickButton");
 		Assert.True(hero.camaraprincipal.activeSelf && !hero.camaradisparo.activeSelf);
 		hero.muerte = true;
-		Input.SetAxis("Vertical", 1);
-		Run(1);
-		Assert.Equal(3f, hero.transform.position.x, 3);
+		AssertStandsStill(hero.transform);
 	}
 
 	class Near : System.Collections.Generic.IEqualityComparer<float>
