@@ -47,8 +47,7 @@ namespace UnityEngine
 		public const float fixedDeltaTime = 0.02f;
 		public bool isKinematic;
 		public Vector3 velocity;
-		public float mass = 1;
-		public void AddForce(Vector3 force) { velocity = velocity + force * (fixedDeltaTime / mass); }
+		public void AddForce(Vector3 force) { velocity = velocity + force * fixedDeltaTime; }
 	}
 
 	// The agent is not walked: remainingDistance is the straight distance to the destination.
