@@ -21,14 +21,6 @@ public class MatchTest : Scene
 		return p;
 	}
 
-	static void Tap(KeyCode key)
-	{
-		Input.Press(key);
-		Host.Frame(1 / 60f);
-		Input.Release(key);
-		Host.Frame(1 / 60f);
-	}
-
 	[Fact]
 	public void TheClockShowsMinutesAndSeconds()
 	{
@@ -58,9 +50,9 @@ public class MatchTest : Scene
 		Input.Release(KeyCode.B);
 		Host.Frame(1 / 60f);
 		Assert.False(p.punos.activeSelf || anim.GetBool("Isatacking"));
-		Tap(KeyCode.Q);
+		Tap("Q");
 		Assert.Equal(0.5f, p.camaraprincipal.transform.forward.x, 4);
-		Tap(KeyCode.W);
+		Tap("W");
 		Assert.Equal(0, p.camaraprincipal.transform.forward.x, 4);
 		p.Contador_juego.contador = 600;
 		Host.Frame(1 / 60f);
@@ -126,7 +118,7 @@ public class MatchTest : Scene
 		(traps.trampa, traps.colocatrampa) = (Go("Trampa", "Trampa"), Go("Marca"));
 		traps.trampa.SetActive(false);
 		traps.colocatrampa.transform.position = new Vector3(1, 0, 2);
-		for (int i = 0; i < 4; i++) Tap(KeyCode.F);
+		for (int i = 0; i < 4; i++) Tap("F");
 		GameObject[] dropped = GameObject.FindGameObjectsWithTag("Trampa");
 		Assert.Equal(3, dropped.Length);
 		Assert.All(dropped, t => Assert.Equal(2, t.transform.position.z));

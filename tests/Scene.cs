@@ -29,6 +29,15 @@ public abstract partial class Scene
 		for (int i = 0; i < Mathf.CeilToInt(seconds * 60 - 0.001f); i++) Host.Frame(1 / 60f);
 	}
 
+	// Presses and releases a button or key over two frames.
+	protected static void Tap(string button)
+	{
+		Input.Press(button);
+		Host.Frame(1 / 60f);
+		Input.Release(button);
+		Host.Frame(1 / 60f);
+	}
+
 	// Delivers a trigger or collision message from an object with a collider of the given tag.
 	protected static Collider Touch(Component target, string tag, string message = "OnTriggerEnter", string name = "other")
 	{
@@ -123,14 +132,6 @@ public abstract class HeroScene : Scene
 		(health.protagonista, health.PlayerController, health.checkpoint) = (h, hero, Go("Inicio"));
 		health.checkpoint.transform.position = new Vector3(0, 0, -5);
 		Run(2 / 60f);
-	}
-
-	protected static void Tap(string button)
-	{
-		Input.Press(button);
-		Host.Frame(1 / 60f);
-		Input.Release(button);
-		Host.Frame(1 / 60f);
 	}
 
 	protected Muerte_caida Fall()
