@@ -16,6 +16,7 @@ public class NetworkLevelTest : NetworkScene
 			Assert.Equal("Jugador " + (id - 74), GameObject.Find("NumerodeJugador").GetComponent<GUIText>().text);
 		}
 		GameObject[] p = Level(75, 2);
+		Assert.Equal("Jugador 1", GameObject.Find("NumerodeJugador").GetComponent<GUIText>().text);
 		foreach (int i in new[] { 0, 1 })
 		{
 			Gameplayer g = p[i].GetComponent<Gameplayer>();

@@ -15,6 +15,10 @@ public class Numerojugador : NetworkBehaviour {
 	}
 
 	void Update(){
+		// Every player's copy runs this, but only the local player's writes the shared label.
+		if(!isLocalPlayer){
+			return;
+		}
 
 		numerojugador = GameObject.Find ("NumerodeJugador").GetComponent<GUIText> ();
 
