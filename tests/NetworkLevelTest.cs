@@ -287,6 +287,10 @@ public class NetworkLevelTest : NetworkScene
 		p.punos = Add<BoxCollider>("punos").gameObject;
 		Input.Press(KeyCode.B);
 		Run(0.2f);
+		Input.Release(KeyCode.B);
+		Host.Frame(1 / 60f);
+		Input.Press(KeyCode.B);
+		Run(0.2f);
 		Assert.False(p.punos.GetComponent<BoxCollider>().enabled);
 		Run(0.2f);
 		Assert.True(p.punos.GetComponent<BoxCollider>().enabled);

@@ -33,6 +33,7 @@ public class punetazoencaja : NetworkBehaviour
 		}else if(Input.GetKeyUp(KeyCode.B))
 		{
 			punos.GetComponent<BoxCollider> ().enabled = false;
+			contadoranimpuno=0;
 		}
 		
 		
