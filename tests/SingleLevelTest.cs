@@ -126,13 +126,16 @@ public class SingleLevelTest : HeroScene
 		Host.Frame(1 / 60f);
 		GameObject copy = GameObject.Find("Cajas_saltadoras(Clone)");
 		Assert.True(original == null && copy.transform.Find("Caja_saltadora").position.y == 2 && copy.transform.position.z == 8);
+		Touch(spawn, "Player");
+		Host.Frame(1 / 60f);
+		GameObject second = GameObject.Find("Cajas_saltadoras(Clone)(Clone)");
+		Assert.True(copy == null && second.transform.Find("Caja_saltadora").position.y == 2);
 		CajasSaltadoras_superadas passed = Add<CajasSaltadoras_superadas>("Fin_fase");
 		passed.Spawn_cajas_saltadoras = spawn;
-		spawn.Cajas_saltadoras = copy;
 		Touch(passed, "Player");
 		Touch(spawn, "Player");
 		Host.Frame(1 / 60f);
-		Assert.True(copy != null && GameObject.Find("Cajas_saltadoras(Clone)(Clone)") == null);
+		Assert.True(second != null && GameObject.Find("Cajas_saltadoras(Clone)(Clone)(Clone)") == null);
 	}
 
 	static T Breakable<T>(string name, out Rigidbody piece) where T : Component

@@ -13,9 +13,9 @@ public class Spawn_cajas_saltadoras : MonoBehaviour {
         {
         // The copy is made from the same reference right after the destroy call; the engine
         // carries out the destroy at the end of the frame, so the source still exists when it is
-        // copied.
+        // copied. The copy is kept, so the next entry resets it in turn.
         Destroy(Cajas_saltadoras.gameObject);
-        Instantiate(Cajas_saltadoras, Cajas_saltadoras.transform.position, Quaternion.identity);
+        Cajas_saltadoras = (GameObject)Instantiate(Cajas_saltadoras, Cajas_saltadoras.transform.position, Quaternion.identity);
         }
     }
 }
