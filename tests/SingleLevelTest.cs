@@ -370,13 +370,17 @@ public class SingleLevelTest : HeroScene
 		(d.dialogo01, d.dialogo02) = (Go("Dialogo01"), Go("Dialogo02"));
 		d.dialogo01.SetActive(false);
 		d.dialogo02.SetActive(false);
-		Touch(d, "Player");
-		Assert.True(d.dialogo01.activeSelf);
-		Tap("Return");
-		Assert.True(!d.dialogo01.activeSelf && d.dialogo02.activeSelf);
-		for (int i = 0; i < 7; i++) Tap("Return");
-		Assert.True(d.dialogo02.activeSelf);
-		for (int i = 0; i < 3; i++) Tap("Return");
-		Assert.False(d.dialogo02.activeSelf);
+		for (int i = 0; i < 2; i++)
+		{
+			Touch(d, "Player");
+			Assert.True(d.dialogo01.activeSelf);
+			Tap("Return");
+			Assert.True(!d.dialogo01.activeSelf && d.dialogo02.activeSelf);
+			Tap("Return");
+			Assert.True(d.dialogo02.activeSelf);
+			Run(0.1f);
+			Tap("Return");
+			Assert.False(d.dialogo02.activeSelf);
+		}
 	}
 }

@@ -34,14 +34,16 @@ public float esperalectura;
 			{
 				dialogo02.SetActive(true);
 			}
-			if(dialogo02.activeSelf == setactivado && Input.GetKeyDown(KeyCode.Return))
+			if(dialogo02.activeSelf == setactivado)
 			{
+				// The reading wait counts the time dialogo02 has been shown, from 0 each time.
 				esperalectura += Time.deltaTime;
-				if(esperalectura > 0.15f)
+				if(esperalectura > 0.15f && Input.GetKeyDown(KeyCode.Return))
 				{
 					// Clearing the flag first keeps dialogo02 from being shown again on the next
 					// frame.
 					dialogo01skip = false;
+					esperalectura = 0;
 					dialogo02.SetActive(false);
 			}
 			}
