@@ -294,6 +294,7 @@ public class SingleLevelTest : HeroScene
 		Touch(missed, "Dardos");
 		Host.Frame(1 / 60f);
 		Assert.Equal((0, -3f), (r.comportamientocazador, r.agent.destination.x));
+		Run(12);
 		Touch(missed, "Dardos");
 		Run(71 / 60f);
 		Assert.Equal((1, 20f), (r.comportamientocazador, r.agent.destination.z));
@@ -301,7 +302,7 @@ public class SingleLevelTest : HeroScene
 		Touch(r, "Untagged");
 		missed.contadordardo = 0;
 		Run(3);
-		Assert.Equal((0, -3f), (r.comportamientocazador, r.agent.destination.x));
+		Assert.Equal((0, -3f, true), (r.comportamientocazador, r.agent.destination.x, r.anim.GetBool("Walk")));
 		Run(10.1f);
 		Assert.False(r.anim.GetBool("Walk"));
 	}

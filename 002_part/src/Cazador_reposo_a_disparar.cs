@@ -32,6 +32,7 @@ public float contadorvolverareposo;
 		{
 		agent.destination = Destino.transform.position;
 		anim.SetBool("Walk", true);
+		contadorvolverareposo = 0;
 		salida.transform.LookAt(jugador.transform);
 			disparoenemigo();
 		contadortiempo += Time.deltaTime;
@@ -52,8 +53,10 @@ public float contadorvolverareposo;
 		{
 		
 		agent.destination = Posicion_original.transform.position;
-		// Runs every frame outside the chase and schedules the walk animation to stop 10 s later.
-		Invoke("vuelveareposo",10);
+		// Counts the time since the chase ended and stops the walk animation 10 s after it.
+		contadorvolverareposo += Time.deltaTime;
+		if(contadorvolverareposo >= 10)
+		vuelveareposo();
 		
 		}
 		}
