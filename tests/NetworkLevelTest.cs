@@ -88,18 +88,30 @@ public class NetworkLevelTest : NetworkScene
 	}
 
 	[Fact]
-	public void TheBoostPadSpeedsThePlayerUpForTenSeconds()
+	public void TheBoostPadSpeedsEachPlayerUpForTenSecondsAfterItEnters()
 	{
-		GameObject p = Level(75)[0];
+		GameObject[] p = Level(75, 2);
 		Aumentar_velocidad pad = Add<Aumentar_velocidad>("Impulsor_suelo");
 		Host.Frame(1 / 60f);
-		pad.SendMessage("OnTriggerEnter", p.GetComponent<Collider>());
-		Assert.Equal((9f, 1.5f), (p.GetComponent<PlayerControllerMulti>().speed, p.GetComponent<Animator>().speed));
-		Run(9.9f);
-		Assert.Equal(9f, p.GetComponent<PlayerControllerMulti>().speed);
+		pad.SendMessage("OnTriggerEnter", p[0].GetComponent<Collider>());
+		Assert.Equal((9f, 1.5f), Speed(p[0]));
+		Run(3);
+		pad.SendMessage("OnTriggerEnter", p[1].GetComponent<Collider>());
+		Run(6.9f);
+		Assert.Equal(9f, Speed(p[0]).Item1);
 		Run(0.2f);
-		Assert.Equal((5f, 1f), (p.GetComponent<PlayerControllerMulti>().speed, p.GetComponent<Animator>().speed));
+		Assert.Equal(((5f, 1f), (9f, 1.5f)), (Speed(p[0]), Speed(p[1])));
+		Run(3);
+		Assert.Equal((5f, 1f), Speed(p[1]));
+		Run(2);
+		pad.SendMessage("OnTriggerEnter", p[0].GetComponent<Collider>());
+		Run(9.9f);
+		Assert.Equal((9f, 1.5f), Speed(p[0]));
+		Run(0.2f);
+		Assert.Equal((5f, 1f), Speed(p[0]));
 	}
+
+	static (float, float) Speed(GameObject p) { return (p.GetComponent<PlayerControllerMulti>().speed, p.GetComponent<Animator>().speed); }
 
 	[Fact]
 	public void PickupsPlayTheirSounds()

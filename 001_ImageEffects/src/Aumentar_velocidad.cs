@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Aumentar_velocidad : MonoBehaviour {
 
@@ -13,28 +14,23 @@ public class Aumentar_velocidad : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col){
 		if (col.tag == "Player") {
-			// 9 is the boosted value that Update looks for. Normal speed is 5 and the animator
-			// plays 1.5x faster while boosted.
+			// Normal speed is 5 and the animator plays 1.5x faster while boosted.
 			velocidadPandoo = 9f;
 			Scriptjugador = col.GetComponent<PlayerControllerMulti> ();
 			Animatorjugador = col.GetComponent<Animator> ();
 			col.GetComponent<PlayerControllerMulti> ().speed=velocidadPandoo;
 			col.GetComponent<Animator> ().speed = 1.5f;
+			StartCoroutine (restablecervelocidad (Scriptjugador, Animatorjugador));
 		}
 	}
-	
-	// Update is called once per frame
-	void Update () {
-		if (velocidadPandoo==9f) {
-			Invoke ("restablecervelocidad",10);
-		}
-	}
+
 	/// <summary>
-	/// Restores whichever player last entered the trigger.
+	/// Restores the player that entered, ten seconds after it entered.
 	/// </summary>
-	void restablecervelocidad (){
+	IEnumerator restablecervelocidad (PlayerControllerMulti jugador, Animator animjugador){
+		yield return new WaitForSeconds (10);
 		velocidadPandoo = 5;
-		Scriptjugador.speed = velocidadPandoo;
-		Animatorjugador.speed = 1f;
+		jugador.speed = velocidadPandoo;
+		animjugador.speed = 1f;
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in of the Unity engine, written from the way this project's scripts call it: objects,
 // components, the scene and the frame loop (Host). It holds no game logic.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -176,8 +177,20 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void Invoke(string methodName, float time) { Host.invokes.Add((this, methodName, Host.now + time)); }
+		public void Invoke(string methodName, float time) { Host.invokes.Add((this, () => Host.Call(this, methodName), Host.now + time)); }
+		// Runs the routine up to its first yield; it goes on after the frame's Updates once its
+		// WaitForSeconds is over.
+		public void StartCoroutine(IEnumerator routine)
+		{
+			if (routine.MoveNext()) Host.invokes.Add((this, () => StartCoroutine(routine), Host.now + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+		}
 		public static void print(object message) { Debug.Log(message); }
+	}
+
+	public class WaitForSeconds
+	{
+		internal readonly float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
 	public class Transform : Component
@@ -234,7 +247,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<(Object obj, double due)> destroyQueue = new List<(Object, double)>();
-		internal static readonly List<(MonoBehaviour target, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
+		internal static readonly List<(MonoBehaviour target, Action call, double due)> invokes = new List<(MonoBehaviour, Action, double)>();
 		internal static double now;
 		internal static string levelToLoad;
 
@@ -266,7 +279,7 @@ namespace UnityEngine
 			foreach (var i in invokes.Where(i => i.due <= now + 1e-6).ToArray())
 			{
 				invokes.Remove(i);
-				if (!i.target.destroyed) Call(i.target, i.method);
+				if (!i.target.destroyed) i.call();
 			}
 			Input.EndFrame();
 			foreach (var d in destroyQueue.Where(d => d.due <= now + 1e-6).ToArray())
