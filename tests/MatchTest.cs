@@ -54,6 +54,7 @@ public class MatchTest : Scene
 		Assert.Equal(0.5f, p.camaraprincipal.transform.forward.x, 4);
 		Tap("W");
 		Assert.Equal(0, p.camaraprincipal.transform.forward.x, 4);
+		AssertStepsOffALedgeFromRest(p.transform);
 		p.Contador_juego.contador = 600;
 		Host.Frame(1 / 60f);
 		AssertStandsStill(p.transform);

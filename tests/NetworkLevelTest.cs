@@ -83,6 +83,7 @@ public class NetworkLevelTest : NetworkScene
 		Assert.True(anim.GetBool("Isatacking"));
 		Run(0.5f);
 		Assert.False(anim.GetBool("Isatacking"));
+		AssertStepsOffALedgeFromRest(p.transform);
 		c.sufretrampa = true;
 		AssertStandsStill(p.transform);
 	}

@@ -105,6 +105,15 @@ public abstract partial class Scene
 		Assert.Equal((before.x, before.z), (t.position.x, t.position.z));
 	}
 
+	// After standing a while, a step off a 2 m ledge starts the fall from rest.
+	protected static void AssertStepsOffALedgeFromRest(Transform t)
+	{
+		Run(5);
+		t.position += Vector3.up * 2;
+		Host.Frame(1 / 60f);
+		Assert.True(t.position.y > 1.99f);
+	}
+
 	protected static bool Playing(string sound) { return GameObject.Find(sound).GetComponent<AudioSource>().isPlaying; }
 }
 

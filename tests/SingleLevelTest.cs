@@ -29,6 +29,7 @@ public class SingleLevelTest : HeroScene
 		Assert.True(!hero.camaraprincipal.activeSelf && hero.camaradisparo.activeSelf);
 		Tap("360_LeftThumbstickButton");
 		Assert.True(hero.camaraprincipal.activeSelf && !hero.camaradisparo.activeSelf);
+		AssertStepsOffALedgeFromRest(hero.transform);
 		hero.muerte = true;
 		AssertStandsStill(hero.transform);
 	}

@@ -55,6 +55,8 @@ public class PlayerControllerMulti : NetworkBehaviour
 
 			if (controller.isGrounded) {
 				estoyentierra = true;
+				// On the ground a fall starts again from rest; the upward speed of a jump stays.
+				if (moveDirection.y < 0) moveDirection.y = 0;
 
 				// The walk animation only plays on the ground while not going up, so it does not
 				// play during the frame a jump starts.

@@ -49,6 +49,8 @@ public class Player : MonoBehaviour
 
 		 if (controller.isGrounded)
          {
+			// On the ground a fall starts again from rest; the upward speed of a jump stays.
+			if (moveDirection.y < 0) moveDirection.y = 0;
 
 		 	if (movespeed != 0 && !(moveDirection.y > 0))
 

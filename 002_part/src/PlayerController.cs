@@ -43,6 +43,8 @@ void Update()
 
          if (controller.isGrounded)
          {
+            // On the ground a fall starts again from rest; the upward speed of a jump or a bounce stays.
+            if (moveDirection.y < 0) moveDirection.y = 0;
 
             // Walking plays only on the ground, with forward input and no upward speed.
             if (movespeed != 0 && !(moveDirection.y > 0))
