@@ -65,6 +65,7 @@ public class MatchTest : Scene
 	{
 		Player p = Match();
 		Puntuacion[] scores = GameObject.FindGameObjectsWithTag("Puntuacion").Select(g => g.GetComponent<Puntuacion>()).ToArray();
+		Assert.Null(p.mensaje.text);
 		p.Contador_juego.contador = 600;
 		Host.Frame(1 / 60f);
 		foreach (var (a, b, c, message) in new[] {

@@ -134,8 +134,8 @@ public class Player : MonoBehaviour
 				}
 
 			}
-		}
-		// Every outcome writes its message: all equal, two tied above the third, or a sole winner.
+		// Once time is up, every outcome writes its message: all equal, two tied above the third,
+		// or a sole winner.
 		if(puntosjugador1 == puntosjugador2 && puntosjugador1 == puntosjugador3)
 		mensaje.text = "Los jugadores han empatado.";
 
@@ -164,6 +164,7 @@ public class Player : MonoBehaviour
 		}
 		else if(puntosjugador3 > puntosjugador1 && puntosjugador3 > puntosjugador2)
 		mensaje.text = "El jugador 3 ha ganado.";
+		}
 	}
 
 }
