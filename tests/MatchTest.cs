@@ -171,6 +171,9 @@ public class MatchTest : Scene
 		Host.Frame(1 / 60f);
 		Assert.Equal(("Opciones", 0.75f), (Application.loadedLevelName, AudioListener.volume));
 		Assert.True(slider == null && kept.All(k => k != null));
+		Add<Slider>("Slider").value = 0.5f;
+		Host.Frame(1 / 60f);
+		Assert.Equal(0.5f, AudioListener.volume);
 		Add<e>("Boton").Also(b => b.level = "Nivel1").Comenzar_partida();
 		Host.Frame(1 / 60f);
 		Assert.Equal("Nivel1", Application.loadedLevelName);

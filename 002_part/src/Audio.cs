@@ -16,12 +16,15 @@ public class Audio : MonoBehaviour
 	void Awake(){DontDestroyOnLoad(this.gameObject);}
 	void Start()
 	{
-		// Looked up by name once, so the starting scene needs an object called Slider.
+		// Looked up by name, so the starting scene needs an object called Slider.
 		mySlider = GameObject.Find("Slider").GetComponent<Slider>();
 	}
 	void Update()
 	{
-		AudioListener.volume = mySlider.value;	
+		// A scene load destroys the slider: the next scene's Slider takes over, and a scene
+		// without one keeps the last volume.
+		if (mySlider == null && GameObject.Find("Slider") != null) Start();
+		if (mySlider != null) AudioListener.volume = mySlider.value;	
 	}
 	
 }
