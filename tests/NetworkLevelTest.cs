@@ -55,6 +55,9 @@ public class NetworkLevelTest : NetworkScene
 		}
 		Assert.Equal(1 + 7, NetworkServer.spawned.Count);
 		Assert.Equal("x0", Hud("Trampasrestantes"));
+		Level(78);
+		Tap("F");
+		Assert.Single(NetworkServer.spawned);
 	}
 
 	[Fact]

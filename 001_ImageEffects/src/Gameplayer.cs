@@ -37,7 +37,7 @@ public class Gameplayer : NetworkBehaviour {
 
 	/// <summary>
 	/// Runs on the server when the owning client calls it. Only the three ids below choose a trap
-	/// prefab.
+	/// prefab; any other id drops none.
 	/// </summary>
 	[Command]								//Por comandos de Unet,sirve para que los usuarios puedan disparar.
 	public void Cmd_Shoot(Vector3 Salida_Trampas)
@@ -49,6 +49,8 @@ public class Gameplayer : NetworkBehaviour {
 			MiNueva_Trampa = (GameObject)Instantiate (MiTrampa13, Salida_Trampas, Quaternion.identity);
 		} else if (_id == "Player77") {
 			MiNueva_Trampa = (GameObject)Instantiate (MiTrampa12, Salida_Trampas, Quaternion.identity);
+		} else {
+			return;
 		}		
 		//------------------------------------------------------------------------------------//
 
