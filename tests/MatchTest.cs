@@ -174,7 +174,7 @@ public class MatchTest : Scene
 		Add<Slider>("Slider").value = 0.5f;
 		Host.Frame(1 / 60f);
 		Assert.Equal(0.5f, AudioListener.volume);
-		Add<e>("Boton").Also(b => b.level = "Nivel1").Comenzar_partida();
+		Add<Cargar_escena>("Boton").Also(b => b.level = "Nivel1").Comenzar_partida();
 		Host.Frame(1 / 60f);
 		Assert.Equal("Nivel1", Application.loadedLevelName);
 		Add<Controles>("Boton").Comenzar_partida();

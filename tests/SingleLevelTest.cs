@@ -46,7 +46,7 @@ public class SingleLevelTest : HeroScene
 		Dano_pandoo dart = Add<Dano_pandoo>("Dano");
 		Dano_sierra saw = Add<Dano_sierra>("Sierra");
 		Sacudida_enemiga enemy = Add<Sacudida_enemiga>("Enemigo");
-		g heal = Add<g>("Vendaje");
+		Cura_pandoo heal = Add<Cura_pandoo>("Vendaje");
 		(dart.Health, saw.Health, enemy.Health, heal.Health) = (health, health, health, health);
 		saw.Interruptor_plataformas = Add<Interruptor_plataformas>("Interruptor");
 		saw.Interruptor_plataformas.enabled = false;
@@ -171,7 +171,7 @@ public class SingleLevelTest : HeroScene
 
 		BambooScore bamboos = Add<BambooScore>("BambooScore");
 		bamboos.BambooScoremarcador = Add<GUIText>("Marcador");
-		f friendly = Add<f>("Barril_amigo");
+		Barril_amigo friendly = Add<Barril_amigo>("Barril_amigo");
 		friendly.BambooScore = bamboos;
 		Touch(friendly, "Player");
 		Host.Frame(1 / 60f);
@@ -241,7 +241,7 @@ public class SingleLevelTest : HeroScene
 		hidden.Cajas.SetActive(false);
 		Activar_plataformas_hasta_caja_grande turn = Add<Activar_plataformas_hasta_caja_grande>("Diana2");
 		turn.animator = Add<Animator>("Plataformas");
-		h lift = Add<h>("Diana3");
+		Subir_plataforma lift = Add<Subir_plataforma>("Diana3");
 		lift.plataforma00 = Add<Animator>("Plataforma00").gameObject;
 		Host.Frame(1 / 60f);
 		foreach (Component target in new Component[] { hidden, turn, lift, Add<destruyebarril>("Barril") }) Touch(target, "Dardos");

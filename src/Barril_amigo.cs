@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class f : MonoBehaviour{
+public class Barril_amigo : MonoBehaviour{
 /*Este codigo es para la destrucción del barril amigo en el escenario: en el collider del barril, al colisionar
  * con el personaje se destruirá el objeto por lo que incrementará en 5 el numero de barriles ganados al 
  * marcador BambooScore.

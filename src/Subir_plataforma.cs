@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Raises the linked platform when a dart hits this trigger.
 /// </summary>
-public class h : MonoBehaviour {
+public class Subir_plataforma : MonoBehaviour {
     public GameObject plataforma00;
     private Animator animator;
 	// Use this for initialization

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class g : MonoBehaviour {
+public class Cura_pandoo : MonoBehaviour {
 
 public GameObject jugador;
 public Health Health;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-public class e : MonoBehaviour {
+public class Cargar_escena : MonoBehaviour {
 /*Este codigo hace que empiece a cargarse la escena
  * especificada al apretar un boton
  */
