@@ -10,7 +10,7 @@ public Health Health;
         if (col.tag == "Player")
         {
         // The negative damage heals one point, then the pickup destroys itself.
-        Health.GanaVida(-1);
+        Health.PierdeVida(-1);
         Destroy(gameObject);
         }
     }

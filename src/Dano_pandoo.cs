@@ -7,9 +7,9 @@ public Health Health;
 
 void OnTriggerEnter(Collider col)
 {
-	// Only objects tagged Dardo_enemigo call Health.GanaVida(1).
+	// Only objects tagged Dardo_enemigo call Health.PierdeVida(1).
 	if(col.tag == "Dardo_enemigo")
 	
-	Health.GanaVida(1);
+	Health.PierdeVida(1);
 }
 }

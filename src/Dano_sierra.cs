@@ -21,7 +21,7 @@ void OnTriggerEnter(Collider col)
 	
 		{
 		personajellega = true;
-		Health.GanaVida(1);
+		Health.PierdeVida(1);
 		}
 }
 }

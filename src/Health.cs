@@ -29,7 +29,7 @@ public float contadorinvulnerable;
     
     // This function should get called when we take damage
 
-    public void GanaVida (int damage)
+    public void PierdeVida (int damage)
     {
         if(!invulnerable)
         {

@@ -11,7 +11,7 @@ public class Muerte_caida : MonoBehaviour {
         {
 
         // Costs one health point and sends the player back to the checkpoint.
-        Health.GanaVida(1);
+        Health.PierdeVida(1);
         jugador.transform.position = checkpoint.transform.position;
         }
     }

@@ -14,7 +14,7 @@ public Health Health;
     {
         if(col.tag == "Player" && contadorvisibilidad < 5)
         {
-        Health.GanaVida(1);
+        Health.PierdeVida(1);
         }
     }
 }
