@@ -19,9 +19,7 @@ void Start()
 }
 	void Update()
 	{
-		bool valor;
-			valor = true;
-			if(Rompebarril.destruida == valor)
+			if(Rompebarril.destruida)
 
 	{
 			

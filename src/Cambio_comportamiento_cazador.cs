@@ -43,7 +43,6 @@ void GotoNextPoint()
 }
 	void Update ()
 	{
-		bool cierto = true;
 		anim.SetBool("Walk", true);
 		// Patrol moves on once the agent is within 0.5 units of its target.
 		if(!(agent.remainingDistance >= 0.5f) && comportamientocazador == 0)
@@ -60,7 +59,7 @@ void GotoNextPoint()
 			// resumes; otherwise the timer restarts.
 			if(contadortiempo >= 3)
 		{
-			if(parardeserdescubierto == cierto)
+			if(parardeserdescubierto)
 			comportamientotrastiempo();
 			else
 			contadortiempo = 0;

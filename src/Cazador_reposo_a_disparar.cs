@@ -27,7 +27,6 @@ public float contadorvolverareposo;
 	/// </summary>
 	void Update ()
 	{
-		bool cierto = true;
 		if(comportamientocazador == 1)
 		{
 		agent.destination = Destino.transform.position;
@@ -40,7 +39,7 @@ public float contadorvolverareposo;
 			// gives up; otherwise the timer restarts.
 			if(contadortiempo >= 3)
 		{
-			if(parardeserdescubierto == cierto)
+			if(parardeserdescubierto)
 			comportamientotrastiempo();
 			else
 			contadortiempo = 0;

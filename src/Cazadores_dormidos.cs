@@ -13,14 +13,12 @@ public Hitbox_dardo_certero cazador5;
 public GameObject Vendaje;
 public GameObject Piedra;
 void Update () {
-	bool cierto;
-	cierto = true;
-	if (cazador1.estoydormido ==cierto && cazador2.estoydormido ==cierto && cazador3.estoydormido ==cierto && cazador4.estoydormido ==cierto && cazador5.estoydormido==cierto)
+	if (cazador1.estoydormido && cazador2.estoydormido && cazador3.estoydormido && cazador4.estoydormido && cazador5.estoydormido)
 		todosdormidos = true;
 		
 	
 		// From then on, both objects are activated again every frame.
-		if(todosdormidos == cierto)
+		if(todosdormidos)
 		{ 
 			Vendaje.SetActive(true);
 			Piedra.SetActive(true);

@@ -20,21 +20,19 @@ public float esperalectura;
 		}
 	void Update()
 	{
-		bool setactivado;
-		setactivado = true;
 		
 		// GetKey accepts a held Enter, while the second dialogue needs a fresh press.
-		if(dialogo01.activeSelf == setactivado && Input.GetKey(KeyCode.Return))
+		if(dialogo01.activeSelf && Input.GetKey(KeyCode.Return))
 		{
 			dialogo01.SetActive(false);
 			dialogo01skip = true;
 		}
 		// dialogo02 is activated again every frame while dialogo01skip stays true.
-		if(dialogo01skip == setactivado)
+		if(dialogo01skip)
 			{
 				dialogo02.SetActive(true);
 			}
-			if(dialogo02.activeSelf == setactivado)
+			if(dialogo02.activeSelf)
 			{
 				// The reading wait counts the time dialogo02 has been shown, from 0 each time.
 				esperalectura += Time.deltaTime;

@@ -8,10 +8,9 @@ public GameObject personaje;
 public bool equipodisponible;
 public GameObject camaradisparo;
 void Update () {
-	bool activar = true;
 	// Fires only after the box unlocks the gear and while the aiming camera is active.
-	if(equipodisponible == activar)
-	if(camaradisparo.activeSelf == activar)
+	if(equipodisponible)
+	if(camaradisparo.activeSelf)
 	{
 		if(Input.GetMouseButtonDown(0))
 		{

@@ -24,8 +24,7 @@ public class Duplicador : MonoBehaviour
 	// Update is called once per frame
 	public void Update () 
 	{
-		bool duplicadorbool = true;
-		if(estoymultiplicando == duplicadorbool)
+		if(estoymultiplicando)
 		{
 			multiplicador = 2;
 

@@ -20,8 +20,7 @@ public class Duplicador_destruir : MonoBehaviour
 	// Update is called once per frame
 	public void Update () 
 	{
-		bool duplicador = true;
-		if(Duplicador_activado == duplicador)
+		if(Duplicador_activado)
 		{
 			contadorduplicador = contadorduplicador + Time.deltaTime;
 			if(contadorduplicador >= 20)

@@ -20,8 +20,7 @@ public class Escudo : MonoBehaviour
 	// Update is called once per frame
 	public void Update () 
 	{
-		bool escudobool = true;
-		if(Golpear_puntos.invencible == escudobool)
+		if(Golpear_puntos.invencible)
 		{
 			// The timer runs whenever the flag is true, so any source that sets invencible gets
 			// the same 10 seconds.

@@ -19,8 +19,7 @@ public class Escudo_destruir : MonoBehaviour
 	// Update is called once per frame
 	public void Update () 
 	{
-		bool escudo = true;
-		if(Escudo_activado == escudo)
+		if(Escudo_activado)
 		{
 			contadorescudo = contadorescudo + Time.deltaTime;
 			if(contadorescudo >= 20)

@@ -15,8 +15,7 @@ public class Generador_aleatorio_items : MonoBehaviour
 	// Update is called once per frame
 	public void Update () 
 	{
-		bool generador = true;
-		if(objetoobtenido == generador)
+		if(objetoobtenido)
 		{
 			// The flag is cleared on the same frame, so each pickup schedules only one respawn.
 			Invoke("generador_items", 5f);

@@ -47,8 +47,6 @@ public float contadorinvulnerable;
     // Update is called once per frame
     public void Update ()
     {
-        // Set to true so the death timer below runs on every frame that health stays at 0.
-        bool contadorbool = true;
         if(health == 3)
         {
         healthTexture.texture = healthllena;
@@ -68,7 +66,7 @@ public float contadorinvulnerable;
         animator.SetBool("Isdying",true);
         PlayerController.muerte = true;
 
-            if (PlayerController.muerte == contadorbool)
+            if (PlayerController.muerte)
             {
 
                 // Accumulates frame time while dead; respawn comes after about 0.7 seconds,

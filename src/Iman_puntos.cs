@@ -24,8 +24,7 @@ public class Iman_puntos : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        bool imanbool = true;
-        if (Iman_activado == imanbool)
+        if (Iman_activado)
         {
             contadoriman = contadoriman + Time.deltaTime;
             if (contadoriman >= 20)

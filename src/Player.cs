@@ -30,7 +30,6 @@ public class Player : MonoBehaviour
 
 	void Update()
 	{
-		bool contador = true;
 		// Input works only for the first 10 minutes of the match.
 		if(Contador_juego.cuentaminutos < 10)
 		{
@@ -89,13 +88,13 @@ public class Player : MonoBehaviour
             animator.SetBool("Isatacking",false);
             punos.SetActive(false);
         }
-        if (Input.GetKeyDown(KeyCode.Q) && camaraprincipal.activeSelf == contador)
+        if (Input.GetKeyDown(KeyCode.Q) && camaraprincipal.activeSelf)
 		{
 			// Q and W turn the camera 30 degrees per press at speed 3.
 			camaraprincipal.transform.Rotate(0,10*speed,0);
 
 		}
-		if (Input.GetKeyDown(KeyCode.W) && camaraprincipal.activeSelf == contador)
+		if (Input.GetKeyDown(KeyCode.W) && camaraprincipal.activeSelf)
 		{
 			camaraprincipal.transform.Rotate(0,-10*speed,0);
 

@@ -27,7 +27,6 @@ void Start ()
 
 void Update()
 {
-    bool contador = true;
     if (muerte == false)
     {
         // Saves the vertical speed before moveDirection is rebuilt from input, so jumps and falls
@@ -98,7 +97,7 @@ void Update()
         {
 
             // Toggles between the main and aiming cameras so only one is active at a time.
-            if(camaraprincipal.activeSelf == contador)
+            if(camaraprincipal.activeSelf)
             {
                 camaraprincipal.SetActive(false);
                 camaradisparo.SetActive(true);

@@ -42,8 +42,7 @@ public Component[] caja05;
 
     public void Update()
     {
-        bool contador = true;
-        if(destruida == contador)
+        if(destruida)
         {
         // Runs every frame after the hit; each call asks for destruction 1 second later.
         Destroy(gameObject, 1);

@@ -30,8 +30,7 @@ public float tiempo;
 
     public void Update()
     {
-        bool contador = true;
-        if(destruida == contador)
+        if(destruida)
         {
             // The delay lets the pieces fall before the crate and its pieces are destroyed.
             tiempo = tiempo + Time.deltaTime;

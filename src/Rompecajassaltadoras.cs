@@ -54,8 +54,7 @@ public GameObject protagonista;
     }
     public void Update()
     {
-        bool contador = true;
-        if(destruida == contador && contadorsalto >= 5)
+        if(destruida && contadorsalto >= 5)
         {
         // Destroyed on the same frame it breaks, so the freed pieces go with it.
         Destroy(gameObject);
