@@ -10,7 +10,7 @@ public class Activa_montacargas: MonoBehaviour {
 		void Start()
 	{
 		// plataforma must carry an Animator; it is fetched once here.
-		animator = (Animator)plataforma.GetComponent("Animator");
+		animator = plataforma.GetComponent<Animator>();
 	}
 	void OnTriggerEnter(Collider col)
 

@@ -12,7 +12,7 @@ public GameObject protagonista;
 	
 	void Start () {
 	
-	animator = (Animator)protagonista.GetComponent("Animator");
+	animator = protagonista.GetComponent<Animator>();
 	
 	}
 	

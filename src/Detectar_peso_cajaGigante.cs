@@ -12,7 +12,7 @@ public GameObject caja;
 	{
 
 		// caja must have an Animator; it is fetched once here.
-		animator = (Animator)caja.GetComponent("Animator");
+		animator = caja.GetComponent<Animator>();
 
 	
 	}

@@ -20,7 +20,7 @@ void Update () {
 			Vector3 temp = new Vector3(Input.mousePosition.x,Input.mousePosition.y,distance);
 
 			temp = Camera.main.ScreenToWorldPoint(temp);
-			GameObject goTemp = (GameObject)Instantiate(prefab,temp,Quaternion.identity) as GameObject;
+			GameObject goTemp = (GameObject)Instantiate(prefab,temp,Quaternion.identity);
 			goTemp.transform.LookAt(temp);
 			Debug.Log(temp);
 			// The force follows the character's facing, not the click direction.

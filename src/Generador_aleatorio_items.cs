@@ -42,15 +42,15 @@ public class Generador_aleatorio_items : MonoBehaviour
 		switch(numero_prefab)
 		{
 			case 1:
-				GameObject cajaitemimpulsor = (GameObject)Instantiate(impulsor, transform.position, Quaternion.identity);
+				Instantiate(impulsor, transform.position, Quaternion.identity);
 				break;
 
 			case 2:
-				GameObject cajaitemduplicador = (GameObject)Instantiate(duplicador, transform.position, Quaternion.identity);
+				Instantiate(duplicador, transform.position, Quaternion.identity);
 				break;
 
 			case 3:
-				GameObject cajaitemescudo = (GameObject)Instantiate(escudo, transform.position, Quaternion.identity);
+				Instantiate(escudo, transform.position, Quaternion.identity);
 				break;
 		}
 

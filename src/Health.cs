@@ -24,7 +24,7 @@ public float contadorinvulnerable;
 
     public void Start ()
     {
-       animator = (Animator) protagonista.GetComponent("Animator");
+       animator = protagonista.GetComponent<Animator>();
     }
     
     // This function should get called when we take damage

@@ -13,7 +13,7 @@ public class Hitbox_dardo_certero : MonoBehaviour {
     // Use this for initialization
     public void Start ()
     {
-        animator = (Animator) enemigo.GetComponent("Animator");
+        animator = enemigo.GetComponent<Animator>();
     }
 	
     public void OnTriggerEnter (Collider col)

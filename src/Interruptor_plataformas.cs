@@ -17,9 +17,9 @@ public class Interruptor_plataformas : MonoBehaviour {
     public void Start ()
     {
         // All three saw objects must have an Animator, or the lookup throws at start.
-        animator1 = (Animator) sierra1.GetComponent("Animator");
-        animator2 = (Animator) sierra2.GetComponent("Animator");
-        animator3 = (Animator) sierra3.GetComponent("Animator");
+        animator1 = sierra1.GetComponent<Animator>();
+        animator2 = sierra2.GetComponent<Animator>();
+        animator3 = sierra3.GetComponent<Animator>();
     }
 	
     public void OnTriggerEnter(Collider col)

@@ -25,7 +25,7 @@ public class Player : MonoBehaviour
 
 	void Start () 
 	{
-		animator = (Animator)GetComponent("Animator");
+		animator = GetComponent<Animator>();
 	}
 
 	void Update()
@@ -117,7 +117,7 @@ public class Player : MonoBehaviour
 			// Reads index 2 to 0 and stores them as players 3 to 1.
 			for(int i = 3; i > 0; i --)
 			{
-				puntuacion = (Puntuacion)Puntuaciones[i - 1].GetComponent(typeof(Puntuacion));
+				puntuacion = Puntuaciones[i - 1].GetComponent<Puntuacion>();
 				if(i == 1)
 				{
 					puntosjugador1 = puntuacion.puntos;

@@ -22,7 +22,7 @@ public Vector3 moveDirection = Vector3.zero;
 
 void Start () 
 {
-    animator = (Animator)GetComponent("Animator");
+    animator = GetComponent<Animator>();
 }
 
 void Update()

@@ -18,7 +18,7 @@ public GameObject protagonista;
     {
         caja = gameObject.GetComponentsInChildren<Rigidbody>();
         fadeout = gameObject.GetComponentsInChildren<MeshRenderer>();
-        animator = (Animator) protagonista.GetComponent("Animator");
+        animator = protagonista.GetComponent<Animator>();
     }
 	
     public void OnTriggerEnter (Collider col)

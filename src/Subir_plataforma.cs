@@ -10,7 +10,7 @@ public class Subir_plataforma : MonoBehaviour {
 	
     public void Start()
     {
-        animator = (Animator)plataforma00.GetComponent("Animator");
+        animator = plataforma00.GetComponent<Animator>();
     }
 	
     public void OnTriggerEnter(Collider col)

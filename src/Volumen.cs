@@ -21,7 +21,7 @@ public class Volumen : MonoBehaviour {
 	void Start () {
 
 		//get the slider component
-        mySlider = (UnityEngine.UI.Slider)GameObject.Find("Slider").GetComponent(typeof(UnityEngine.UI.Slider));
+        mySlider = GameObject.Find("Slider").GetComponent<UnityEngine.UI.Slider>();
 	}
 
     public UnityEngine.UI.Slider mySlider;
