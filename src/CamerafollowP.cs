@@ -8,14 +8,12 @@ public class CamerafollowP : MonoBehaviour {
 public GameObject target;
 	void Update () {
 		
-		float posNoZ = transform.position.z;
-        Vector3 posNoZ1 = transform.position;
+        Vector3 posicion = transform.position;
 		
 		  // Only z follows the target, kept at target z plus 7; x and y stay fixed.
-		  posNoZ = target.transform.position.z+7;
-            posNoZ1.z =  posNoZ;
+            posicion.z = target.transform.position.z+7;
 
-            transform.position = posNoZ1;
+            transform.position = posicion;
 		
 		
 	}

@@ -32,9 +32,9 @@ public Component[] caja05;
     {
         if(col.tag == "Dardos")
         {
-            foreach(Rigidbody ua in caja01)
+            foreach(Rigidbody r in caja01)
             {
-            ua.isKinematic = false;
+            r.isKinematic = false;
             }
             destruida = true;
         }

@@ -20,9 +20,9 @@ public float tiempo;
     {
         if(col.tag == "Ataque")
         {
-            foreach(Rigidbody ua in caja)
+            foreach(Rigidbody r in caja)
             {
-            ua.isKinematic = false;
+            r.isKinematic = false;
             }
             destruida = true;
         }

@@ -34,9 +34,9 @@ public GameObject protagonista;
             // Uses >= so any bounce after the fifth still counts as broken.
             if(contadorsalto >= 5)
             {
-                foreach(Rigidbody ua in caja)
+                foreach(Rigidbody r in caja)
                 {
-                ua.isKinematic = false;
+                r.isKinematic = false;
                 }
                 destruida = true;
             }
