@@ -45,7 +45,7 @@ void GotoNextPoint()
 	{
 		anim.SetBool("Walk", true);
 		// Patrol moves on once the agent is within 0.5 units of its target.
-		if(!(agent.remainingDistance >= 0.5f) && comportamientocazador == 0)
+		if(agent.remainingDistance < 0.5f && comportamientocazador == 0)
 		GotoNextPoint();
 
 		if(comportamientocazador == 1)

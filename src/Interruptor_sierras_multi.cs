@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Xml.Schema;
 
 public class Interruptor_sierras_multi : MonoBehaviour {
 

@@ -51,7 +51,7 @@ public class Player : MonoBehaviour
 			// On the ground a fall starts again from rest; the upward speed of a jump stays.
 			if (moveDirection.y < 0) moveDirection.y = 0;
 
-		 	if (movespeed != 0 && !(moveDirection.y > 0))
+		 	if (movespeed != 0 && moveDirection.y <= 0)
 
 		 	{
 

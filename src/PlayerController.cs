@@ -46,7 +46,7 @@ void Update()
             if (moveDirection.y < 0) moveDirection.y = 0;
 
             // Walking plays only on the ground, with forward input and no upward speed.
-            if (movespeed != 0 && !(moveDirection.y > 0))
+            if (movespeed != 0 && moveDirection.y <= 0)
 
             {
 
