@@ -7,7 +7,7 @@ using Xunit;
 /// Builds objects as a scene and the inspector would hold them, and runs the host's frames.
 /// Every test starts from an empty scene.
 /// </summary>
-public abstract partial class Scene
+public abstract class Scene
 {
 	protected Scene() { Host.Reset(); }
 
@@ -45,40 +45,7 @@ public abstract partial class Scene
 		target.SendMessage(message, col);
 		return col;
 	}
-}
 
-public abstract class NetworkScene : Scene
-{
-	// The network level with players spawned from the given id on; the first is the local one.
-	protected static GameObject[] Level(uint firstId, int players = 1)
-	{
-		Host.Reset();
-		NetworkLevel.BuildLevel();
-		UnityEngine.Networking.NetworkServer.firstNetId = firstId;
-		var spawned = new GameObject[players];
-		for (int i = 0; i < players; i++)
-		{
-			spawned[i] = NetworkLevel.BuildPlayer();
-			UnityEngine.Networking.NetworkServer.Spawn(spawned[i]);
-		}
-		UnityEngine.Networking.NetworkServer.SetLocalPlayer(spawned[0]);
-		Run(2 / 60f);
-		return spawned;
-	}
-
-	// A pickup as the level holds it: a collider with its mesh child.
-	protected static Collider Pickup(string tag)
-	{
-		Collider col = Add<BoxCollider>(tag, tag);
-		Go(tag + "mesh", "Untagged", col.gameObject);
-		return col;
-	}
-
-	protected static string Hud(string tag) { return GameObject.FindGameObjectWithTag(tag).GetComponent<GUIText>().text; }
-}
-
-public abstract partial class Scene
-{
 	// A fist collider tagged Ataque whose parent's Animator is punching or not.
 	protected static Collider Fist(bool punching)
 	{
@@ -117,6 +84,36 @@ public abstract partial class Scene
 	protected static bool Playing(string sound) { return GameObject.Find(sound).GetComponent<AudioSource>().isPlaying; }
 }
 
+public abstract class NetworkScene : Scene
+{
+	// The network level with players spawned from the given id on; the first is the local one.
+	protected static GameObject[] Level(uint firstId, int players = 1)
+	{
+		Host.Reset();
+		NetworkLevel.BuildLevel();
+		UnityEngine.Networking.NetworkServer.firstNetId = firstId;
+		var spawned = new GameObject[players];
+		for (int i = 0; i < players; i++)
+		{
+			spawned[i] = NetworkLevel.BuildPlayer();
+			UnityEngine.Networking.NetworkServer.Spawn(spawned[i]);
+		}
+		UnityEngine.Networking.NetworkServer.SetLocalPlayer(spawned[0]);
+		Run(2 / 60f);
+		return spawned;
+	}
+
+	// A pickup as the level holds it: a collider with its mesh child.
+	protected static Collider Pickup(string tag)
+	{
+		Collider col = Add<BoxCollider>(tag, tag);
+		Go(tag + "mesh", "Untagged", col.gameObject);
+		return col;
+	}
+
+	protected static string Hud(string tag) { return GameObject.FindGameObjectWithTag(tag).GetComponent<GUIText>().text; }
+}
+
 // The single-player level's hero, with its Health, as the scene holds them.
 public abstract class HeroScene : Scene
 {
@@ -151,7 +148,7 @@ public abstract class HeroScene : Scene
 	}
 }
 
-public static class Also_
+public static class Inspector
 {
 	// Sets fields on a new object in line, as the inspector would.
 	public static T Also<T>(this T t, System.Action<T> set) { set(t); return t; }
